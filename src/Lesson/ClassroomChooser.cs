@@ -137,6 +137,10 @@ namespace Rain.Lesson
             {
                 ((NewCourse)pages[NEW_COURSE]).RequestNewClassroomAction += action;
             }
+            if (action != null && pages[NEW_CLASSROOM] != null && pages[NEW_CLASSROOM] is NewClassroom)
+            {
+                ((NewClassroom)pages[NEW_CLASSROOM]).RequestNewClassroomAction += action;
+            }
         }
 
         public void SetAction_RequestNewCourse(RequestNewCourseHandler action)

@@ -373,6 +373,8 @@ namespace Rain.Lesson
                             this.courseBox.DataSource = this.myCourse.Courses;
                             this.courseBox.DisplayMember = "Name";
                             this.courseBox.ValueMember = "ID";
+                            // Mono raises no SelectedValueChanged when ValueMember is set.
+                            this.refreshClassroomList();
 
                             this.Tips.Text = RainData.Properties.Resources.String_LESSONCLASSROOM_TITLETEXT_CLASSROOMCHOOSER;
 

@@ -16,10 +16,11 @@ namespace Rain.Lesson
         private _Course course;
 
         /// <summary>
-        /// Supplied by the host. It performs the create-classroom request and returns the server
-        /// reply. RequestNewClassroom returns null when no handler is attached.
+        /// Supplied by the host. It performs the create-classroom request for the course's ID and
+        /// the typed name and returns the server reply. RequestNewClassroom returns null when no
+        /// handler is attached.
         /// </summary>
-        internal event ClassroomChooser.JsonPostHandler RequestNewClassroomAction;
+        internal event ClassroomChooser.RequestNewClassroomHandler RequestNewClassroomAction;
 
         /// <summary>
         /// 初始化控件
@@ -248,7 +249,7 @@ namespace Rain.Lesson
         {
             if (this.RequestNewClassroomAction != null)
             {
-                return this.RequestNewClassroomAction();
+                return this.RequestNewClassroomAction(this.course.ID, this.classNameTb.Text);
             }
 
             return null;
