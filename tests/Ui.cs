@@ -35,10 +35,11 @@ namespace Rain.Tests
         }
 
         /// <summary>
-        /// Shows form modally, runs script when it is shown and returns the DialogResult. A form
-        /// the script leaves open is closed afterwards.
+        /// Shows form modally, runs script (if any) when it is shown and returns the DialogResult.
+        /// A form the script leaves open is closed afterwards; without a script the form has to
+        /// close itself within 15 seconds.
         /// </summary>
-        public static DialogResult Modal(Form form, Action script)
+        public static DialogResult Modal(Form form, Action script = null)
         {
             Exception error = null;
             DialogResult result = DialogResult.None;
@@ -48,16 +49,27 @@ namespace Rain.Tests
                 System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
                 closer.Tick += (s, e) => CloseMessageBoxes();
                 closer.Start();
-                form.Shown += (s, e) => form.BeginInvoke(new Action(() =>
+                System.Windows.Forms.Timer limit = new System.Windows.Forms.Timer { Interval = 15000 };
+                limit.Tick += (s, e) =>
                 {
-                    try { script(); } catch (Exception ex) { error = ex; }
-                    if (form.DialogResult == DialogResult.None)
+                    error = error ?? new TimeoutException("the dialog stayed open");
+                    form.Dispose();
+                };
+                limit.Start();
+                if (script != null)
+                {
+                    form.Shown += (s, e) => form.BeginInvoke(new Action(() =>
                     {
-                        form.Close();
-                    }
-                }));
+                        try { script(); } catch (Exception ex) { error = ex; }
+                        if (form.DialogResult == DialogResult.None)
+                        {
+                            form.Close();
+                        }
+                    }));
+                }
                 result = form.ShowDialog();
                 closer.Dispose();
+                limit.Dispose();
             });
             if (error != null)
             {

@@ -393,6 +393,8 @@ namespace Rain.Lesson
                             RainRet _rr = new RainRet();
                             JsonConvert.PopulateObject(ret.Response, _rr);
                             MessageBoxManager.Show_InvokeRequired(this, _rr.Msg, RainData.Properties.Resources.String_GENERAL_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                            // Mono closes a modal form as soon as DialogResult is set.
+                            form.RefreshingUI = false;
                             form.DialogResult = System.Windows.Forms.DialogResult.Cancel;
                         }
                     }
@@ -406,6 +408,7 @@ namespace Rain.Lesson
                 if (bError)
                 {
                     MessageBoxManager.Show_InvokeRequired(this, RainData.Properties.Resources.String_LESSONCLASSROOM_ERRORMSG_GETCOURSEANDCLASSROOMFAILED, RainData.Properties.Resources.String_GENERAL_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                    form.RefreshingUI = false;
                     form.DialogResult = System.Windows.Forms.DialogResult.Cancel;
                 }
 
@@ -794,6 +797,8 @@ namespace Rain.Lesson
             this.courseBox.DisplayMember = "Name";
             this.courseBox.ValueMember = "ID";
             this.courseBox.SelectedItem = course;
+            // Mono raises no SelectedValueChanged when the course was already at that index.
+            this.refreshClassroomList();
 
             this.okBtn.Enabled = true;
             this.Tips.Text = RainData.Properties.Resources.String_LESSONCLASSROOM_TITLETEXT_CLASSROOMCHOOSER;
