@@ -38,13 +38,24 @@ namespace Rain.Tests
         }
 
         /// <summary>
+        /// The course list answers once the dialog is up, as a server does: after the test's
+        /// script has started, so the answer is handled within it.
+        /// </summary>
+        private static void ListAnswersOnceShown(ClassroomChooser chooser, Func<CallRet> reply)
+        {
+            ManualResetEvent shown = new ManualResetEvent(false);
+            chooser.Shown += (s, e) => chooser.BeginInvoke(new Action(() => shown.Set()));
+            chooser.SetAction_RequestClassroomList(() => shown.WaitOne() ? reply() : null);
+        }
+
+        /// <summary>
         /// A chooser wired as the caller wires it: the list, the title, and recording handlers
         /// for the lesson, course and classroom requests.
         /// </summary>
         private ClassroomChooser Chooser(string courses = Courses, Func<CallRet> lesson = null, Func<CallRet> classroom = null)
         {
             cc = new ClassroomChooser();
-            cc.SetAction_RequestClassroomList(() => Reply(courses));
+            ListAnswersOnceShown(cc, () => Reply(courses));
             cc.SetAction_GetDefaultTitle(() => "Algebra");
             cc.SetAction_RequestNewLesson((id, title, clone, list) =>
             {
@@ -65,6 +76,7 @@ namespace Rain.Tests
         }
 
         private UserControl Page(int index) => Field<UserControl[]>(cc, "pages")[index];
+        private bool IsShown(int index) => Page(index).Parent != null && Page(index).Visible;
         private ClassroomList List => (ClassroomList)Page(ClassroomChooser.CLASSROOM_LIST);
         private T L<T>(string name) => Field<T>(List, name);
         private T C<T>(string name) => Field<T>(Page(ClassroomChooser.NEW_COURSE), name);
@@ -73,7 +85,7 @@ namespace Rain.Tests
         private Button OkBtn => L<Button>("okBtn");
         private List<_Course> Loaded => (List<_Course>)CourseBox.DataSource;
 
-        private void WaitForList() => WaitFor(() => List.Visible && OkBtn.Enabled, "the chooser's list");
+        private void WaitForList() => WaitFor(() => IsShown(ClassroomChooser.CLASSROOM_LIST) && OkBtn.Enabled, "the chooser's list");
 
         private void WaitForMessage(string text) => WaitFor(() => Messages.Any(m => m.Contains(text)), "the message " + text);
 
@@ -141,9 +153,7 @@ namespace Rain.Tests
             })
             {
                 ClassroomChooser chooser = new ClassroomChooser();
-                ManualResetEvent shown = new ManualResetEvent(false);
-                chooser.Shown += (s, e) => shown.Set();
-                chooser.SetAction_RequestClassroomList(() => shown.WaitOne() ? reply : null);
+                ListAnswersOnceShown(chooser, () => reply);
                 Assert.Equal(DialogResult.Cancel, Modal(chooser));
                 Assert.Contains(message, Messages.Single());
             }
@@ -285,9 +295,9 @@ namespace Rain.Tests
             Modal(Chooser(@"{""Courses"":[]}"), () =>
             {
                 UserControl welcome = Page(ClassroomChooser.WELCOME_PAGE);
-                WaitFor(() => welcome.Visible, "the welcome page");
+                WaitFor(() => IsShown(ClassroomChooser.WELCOME_PAGE), "the welcome page");
                 Click(Field<Button>(welcome, "newCourseBtn"));
-                Assert.True(Page(ClassroomChooser.NEW_COURSE).Visible);
+                Assert.True(IsShown(ClassroomChooser.NEW_COURSE));
                 TypeAndCreate("Biology", "B1");
                 WaitForList();
                 Assert.Equal(new[] { "Biology" }, Loaded.Select(c => c.Name));
@@ -298,7 +308,7 @@ namespace Rain.Tests
             Assert.Equal(DialogResult.Cancel, Modal(Chooser(@"{""Courses"":[]}"), () =>
             {
                 UserControl welcome = Page(ClassroomChooser.WELCOME_PAGE);
-                WaitFor(() => welcome.Visible, "the welcome page");
+                WaitFor(() => IsShown(ClassroomChooser.WELCOME_PAGE), "the welcome page");
                 Click(Field<Button>(welcome, "closeBtn"));
             }));
         }
@@ -396,7 +406,7 @@ namespace Rain.Tests
                 TypeAndCreate(null, "D");
                 WaitForMessage(Resources.String_LESSONCLASSROOM_ERRORMSG_403_TANEWCLASSROOM);
                 WaitFor(() => C<Panel>("OptionPanel").Enabled, "the form again");
-                Assert.True(Page(ClassroomChooser.NEW_COURSE).Visible);
+                Assert.True(IsShown(ClassroomChooser.NEW_COURSE));
                 Assert.Equal(3, Loaded[0].Classrooms.Count);
             });
         }
@@ -409,7 +419,7 @@ namespace Rain.Tests
                 WaitForList();
                 cc.ContentAction(ClassroomChooser.NEW_CLASSROOM, Loaded[2]);
                 UserControl page = Page(ClassroomChooser.NEW_CLASSROOM);
-                Assert.True(page.Visible);
+                Assert.True(IsShown(ClassroomChooser.NEW_CLASSROOM));
                 Assert.Contains("Physics", Field<Label>(page, "Tips").Text);
                 Click(Field<Button>(page, "okBtn"));
                 Assert.Contains(Resources.String_LESSONCLASSROOM_INFORMATION_NEW_CLASSROOMMISSED, Messages.Last());
@@ -440,6 +450,7 @@ namespace Rain.Tests
                     ClassroomBox.SelectedValue = 13;
                     L<TextBox>("titleTextBox").Text = "Typed";
                     OpenClonePanel();
+                    Size cloneList = L<Panel>("panel_CloneClassroomsList").Size;
                     Thread t = new Thread(() => ResourcesManager.ChangeCulture(new CultureInfo("zh-CN")));
                     t.Start();
                     WaitFor(() => !t.IsAlive, "the culture change");
@@ -449,6 +460,7 @@ namespace Rain.Tests
                     Assert.Equal("Math", ((_Course)CourseBox.SelectedItem).Name);
                     Assert.Equal(13, ClassroomBox.SelectedValue);
                     Assert.True(L<Panel>("panel_SelectCloneClasses").Visible);
+                    Assert.Equal(cloneList, L<Panel>("panel_CloneClassroomsList").Size);
                 });
             }
             finally

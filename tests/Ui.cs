@@ -52,7 +52,7 @@ namespace Rain.Tests
                 System.Windows.Forms.Timer limit = new System.Windows.Forms.Timer { Interval = 15000 };
                 limit.Tick += (s, e) =>
                 {
-                    error = error ?? new TimeoutException("the dialog stayed open");
+                    error = error ?? new TimeoutException("the dialog stayed open with DialogResult " + form.DialogResult);
                     form.Dispose();
                 };
                 limit.Start();
