@@ -393,7 +393,8 @@ namespace Rain.Lesson
                             RainRet _rr = new RainRet();
                             JsonConvert.PopulateObject(ret.Response, _rr);
                             MessageBoxManager.Show_InvokeRequired(this, _rr.Msg, RainData.Properties.Resources.String_GENERAL_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
-                            // Mono closes a modal form as soon as DialogResult is set.
+                            // Mono closes a modal form as soon as DialogResult is set, and
+                            // RefreshingUI would refuse that close.
                             form.RefreshingUI = false;
                             form.DialogResult = System.Windows.Forms.DialogResult.Cancel;
                         }
