@@ -59,7 +59,7 @@ namespace Stubs
         {
             lock (data)
             {
-                HashSet<int> known = new HashSet<int>(data.Courses.Where(c => c.Classrooms != null).SelectMany(c => c.Classrooms).Select(r => r.ID));
+                HashSet<int> known = new HashSet<int>(ClassroomIDs());
                 foreach (int id in new[] { classroomID }.Concat(cloneClassrooms))
                 {
                     if (!known.Contains(id))
@@ -99,7 +99,7 @@ namespace Stubs
 
         private CallRet AddClassroom(_Course course, string className)
         {
-            int id = data.Courses.Where(c => c.Classrooms != null).SelectMany(c => c.Classrooms).Select(r => r.ID).DefaultIfEmpty(0).Max() + 1;
+            int id = ClassroomIDs().DefaultIfEmpty(0).Max() + 1;
             _Classroom classroom = new _Classroom(id, className, id.ToString("D8"));
             if (course.Classrooms == null)
             {
@@ -112,6 +112,11 @@ namespace Stubs
                 Status = 200,
                 Classroom = new NewClassroomRet.ClassroomInfo { Id = id, Name = className, BarCode = classroom.BarCode, CourseId = course.ID, CourseName = course.Name }
             });
+        }
+
+        private IEnumerable<int> ClassroomIDs()
+        {
+            return data.Courses.Where(c => c.Classrooms != null).SelectMany(c => c.Classrooms).Select(r => r.ID);
         }
 
         private static CallRet Reply(HttpStatusCode status, object body)
