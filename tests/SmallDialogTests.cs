@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using RainData.Properties;
@@ -50,19 +53,39 @@ namespace Rain.Tests
         }
 
         [Fact]
-        public void Help_LinksAndCloseButtonCloseTheDialog()
+        public void Help_LinksAndCloseButtonCloseTheDialog_HelpCentreLinkReachesTheBrowser()
         {
-            foreach (var (link, diagnosis) in new[] { ("Label4_1", true), ("Label3_1", false), ("CancelBtn", false) })
+            string dir = Path.Combine(Path.GetTempPath(), "rain-xdg-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string opened = Path.Combine(dir, "opened");
+            File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"" + opened + "\"\n");
+            Process.Start("chmod", "+x \"" + Path.Combine(dir, "xdg-open") + "\"").WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", dir + Path.PathSeparator + path);
+            try
             {
-                HelpFormBase form = new HelpFormBase();
-                bool closed = false;
-                form.FormClosing += (s, e) => closed = true;
-                Assert.Equal(DialogResult.Cancel, Modal(form, () =>
+                foreach (var (link, diagnosis) in new[] { ("Label4_1", true), ("Label3_1", false), ("CancelBtn", false) })
                 {
-                    Click(Field<Control>(form, link));
-                    Assert.True(closed);
-                }));
-                Assert.Equal(diagnosis, form.DiagnosisRequired);
+                    HelpFormBase form = new HelpFormBase();
+                    bool closed = false;
+                    form.FormClosing += (s, e) => closed = true;
+                    Assert.Equal(DialogResult.Cancel, Modal(form, () =>
+                    {
+                        Click(Field<Control>(form, link));
+                        Assert.True(closed);
+                    }));
+                    Assert.Equal(diagnosis, form.DiagnosisRequired);
+                    if (link == "Label3_1")
+                    {
+                        WaitFor(() => File.Exists(opened) && File.ReadAllText(opened).Length > 0, "xdg-open");
+                        Assert.Equal(HelpFormBase.HELP_CENTER_URL, File.ReadAllText(opened).Trim());
+                    }
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(dir, true);
             }
         }
 

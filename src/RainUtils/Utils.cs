@@ -5,8 +5,8 @@ namespace RainUtils
     public static class Utils
     {
         /// <summary>
-        /// Opens the URL in the system's browser. A failure to start one is ignored, so the
-        /// caller goes on either way.
+        /// Opens the URL in the system's browser, through xdg-open where the shell can't (Mono).
+        /// A failure to start one is ignored, so the caller goes on either way.
         /// </summary>
         public static void LaunchBrowser(string url)
         {
@@ -16,6 +16,13 @@ namespace RainUtils
             }
             catch
             {
+                try
+                {
+                    Process.Start("xdg-open", url);
+                }
+                catch
+                {
+                }
             }
         }
     }
