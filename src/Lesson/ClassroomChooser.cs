@@ -217,7 +217,7 @@ namespace Rain.Lesson
                     else
                         screenArea = SystemInformation.WorkingArea;
 
-                    this.SetDesktopLocation((screenArea.Width - this.Width) / 2 + screenArea.Left, (screenArea.Height - this.Height) / 2 + screenArea.Top);
+                    this.Location = new Point((screenArea.Width - this.Width) / 2 + screenArea.Left, (screenArea.Height - this.Height) / 2 + screenArea.Top);
                 }
 
                 activePageIndex = index;
@@ -265,7 +265,7 @@ namespace Rain.Lesson
                 {
                     // The form moves by the mouse delta and the baseline is then reset, so each
                     // move applies only the new movement.
-                    this.SetDesktopLocation(this.Location.X + (pNow.X - _mouseLocation_Screen.X), this.Location.Y + (pNow.Y - _mouseLocation_Screen.Y));
+                    this.Location = new Point(this.Location.X + (pNow.X - _mouseLocation_Screen.X), this.Location.Y + (pNow.Y - _mouseLocation_Screen.Y));
                     _mouseLocation_Screen = pNow;
                 }
             }

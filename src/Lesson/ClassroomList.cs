@@ -153,6 +153,8 @@ namespace Rain.Lesson
                     resources.ApplyResources(this.F5checkBox, "F5checkBox", resCulture);
                     resources.ApplyResources(this.StampPb, "StampPb", resCulture);
                     resources.ApplyResources(this.lblBluetoothTips, "lblBluetoothTips", resCulture);
+                    // The Bluetooth hint follows the chooser's flag, not a Visible value in the resources.
+                    this.lblBluetoothTips.Visible = this.form.Bluetooth;
                     resources.ApplyResources(this.cancelBtn, "cancelBtn", resCulture);
                     this.cancelBtn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 
@@ -579,12 +581,11 @@ namespace Rain.Lesson
                                 // failure on one course is swallowed so the others still load.
                                 if (dat != null && dat.Length != 0)
                                 {
-                                    using (MemoryStream ms = new MemoryStream(dat))
-                                    {
-                                        bm = new Bitmap(ms);
-                                        course.UniversityLogoImage = bm;
-                                        imgs[course.University_Logo] = bm;
-                                    }
+                                    // The stream stays open: the Bitmap reads from it for its
+                                    // whole lifetime.
+                                    bm = new Bitmap(new MemoryStream(dat));
+                                    course.UniversityLogoImage = bm;
+                                    imgs[course.University_Logo] = bm;
                                     exist = true;
                                 }
                             }
@@ -666,8 +667,8 @@ namespace Rain.Lesson
             }
 
             // Classroom and title are captured on the UI thread before the worker starts, so the
-            // request uses the values shown at click time. Disabling OK prevents a second
-            // concurrent start.
+            // request uses the values shown at click time. Disabling OK and the options prevents
+            // a second concurrent start and keeps the choice fixed until the reply.
             this.classroomID = (int)this.classroomBox.SelectedValue;
             this.lessonTitle = this.titleTextBox.Text.Trim();
 
@@ -675,6 +676,7 @@ namespace Rain.Lesson
 
             this.Tips.Text = RainData.Properties.Resources.String_LESSONCLASSROOM_TITLETEXT_STARTLESSON;
             this.okBtn.Enabled = false;
+            this.OptionPanel.Enabled = false;
 
             this._startLessonThread = new System.Threading.Thread(() =>
             {
@@ -724,6 +726,7 @@ namespace Rain.Lesson
                     {
                         this.Tips.Text = RainData.Properties.Resources.String_LESSONCLASSROOM_TITLETEXT_CLASSROOMCHOOSER;
                         this.okBtn.Enabled = true;
+                        this.OptionPanel.Enabled = true;
                     }
                     else
                     {
@@ -840,11 +843,14 @@ namespace Rain.Lesson
                     e.DrawBackground(); //背景需要自己绘制
                     if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                     {
-                        e.Graphics.DrawString(text, this.courseBox.Font, new SolidBrush(Color.White), e.Bounds);
+                        e.Graphics.DrawString(text, this.courseBox.Font, Brushes.White, e.Bounds);
                     }
                     else
                     {
-                        e.Graphics.DrawString(text, this.courseBox.Font, new SolidBrush(this.courseBox.ForeColor), e.Bounds);
+                        using (SolidBrush brush = new SolidBrush(this.courseBox.ForeColor))
+                        {
+                            e.Graphics.DrawString(text, this.courseBox.Font, brush, e.Bounds);
+                        }
                     }
 
                     if (course.Is_Pro)
@@ -898,6 +904,7 @@ namespace Rain.Lesson
                             maxWidth = tWidth;
                         }
                     }
+                    g.Dispose();
                     // 25 px is added when a vertical scrollbar will show (more items than
                     // MaxDropDownItems and IntegralHeight off), otherwise 10. For example, a
                     // widest item of 180.3 becomes 181 + 10 = 191.
@@ -934,11 +941,14 @@ namespace Rain.Lesson
                     e.DrawBackground(); //背景需要自己绘制
                     if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                     {
-                        e.Graphics.DrawString(text, this.courseBox.Font, new SolidBrush(Color.White), e.Bounds);
+                        e.Graphics.DrawString(text, this.courseBox.Font, Brushes.White, e.Bounds);
                     }
                     else
                     {
-                        e.Graphics.DrawString(text, this.courseBox.Font, new SolidBrush(this.classroomBox.ForeColor), e.Bounds);
+                        using (SolidBrush brush = new SolidBrush(this.classroomBox.ForeColor))
+                        {
+                            e.Graphics.DrawString(text, this.courseBox.Font, brush, e.Bounds);
+                        }
                     }
                 }
             }
@@ -949,7 +959,10 @@ namespace Rain.Lesson
             {
                 if (this.classroomBox.Items.Count > 0)
                 {
-                    RainForms.Utils.ResetComboBoxDropDownWidth(this.classroomBox, this.CreateGraphics());
+                    using (Graphics g = this.CreateGraphics())
+                    {
+                        RainForms.Utils.ResetComboBoxDropDownWidth(this.classroomBox, g);
+                    }
                 }
                 else
                 {
@@ -966,15 +979,19 @@ namespace Rain.Lesson
 
         private void ClassroomList_Paint(object sender, PaintEventArgs e)
         {
-            Pen p = new Pen(Color.FromArgb(255, 99, 158, 244), 1);
-            e.Graphics.DrawRectangle(p, 0, 0, this.Width - 1, this.Height - 1);
+            using (Pen p = new Pen(Color.FromArgb(255, 99, 158, 244), 1))
+            {
+                e.Graphics.DrawRectangle(p, 0, 0, this.Width - 1, this.Height - 1);
+            }
         }
 
         private void TBBackPanel_Paint(object sender, PaintEventArgs e)
         {
             Panel p = sender as Panel;
-            Pen pen = new Pen(Color.FromArgb(255, 171, 173, 173), 1);
-            e.Graphics.DrawRectangle(pen, 0, 0, p.Width - 1, p.Height - 1);
+            using (Pen pen = new Pen(Color.FromArgb(255, 171, 173, 173), 1))
+            {
+                e.Graphics.DrawRectangle(pen, 0, 0, p.Width - 1, p.Height - 1);
+            }
         }
 
         #region Close With Right Corner Image Change
@@ -1030,7 +1047,10 @@ namespace Rain.Lesson
             Panel p = sender as Panel;
             if (p != null)
             {
-                e.Graphics.DrawRectangle(new Pen(Color.FromArgb(200, 200, 200), 1), 0, 0, p.Width - 1, p.Height - 1);
+                using (Pen pen = new Pen(Color.FromArgb(200, 200, 200), 1))
+                {
+                    e.Graphics.DrawRectangle(pen, 0, 0, p.Width - 1, p.Height - 1);
+                }
             }
         }
 

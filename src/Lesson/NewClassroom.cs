@@ -158,7 +158,8 @@ namespace Rain.Lesson
 
             // The server request runs on a background thread so the UI stays responsive. Results
             // are marshalled back with Invoke. IsBackground lets the process exit while a request
-            // is still pending.
+            // is still pending. The options stay disabled until the reply, so OK sends only once.
+            this.OptionPanel.Enabled = false;
             new Thread(() =>
             {
                 // postRet is null when no handler is attached to RequestNewClassroomAction.
@@ -176,6 +177,7 @@ namespace Rain.Lesson
                 //得到回复
                 this.Invoke(new MethodInvoker(() =>
                 {
+                    this.OptionPanel.Enabled = true;
                     try
                     {
                         if (postRet.OK)
@@ -270,9 +272,10 @@ namespace Rain.Lesson
         {
             // The rectangle is shrunk by 1 pixel in both directions so its right and bottom edges
             // fall inside the client area. For example, a width of 300 draws x from 0 to 299.
-            e.Graphics.DrawRectangle(
-                new Pen(Color.FromArgb(0xFF, 0x63, 0x9E, 0xF4), 1f),
-                0, 0, this.Width - 1, this.Height - 1);
+            using (Pen pen = new Pen(Color.FromArgb(0xFF, 0x63, 0x9E, 0xF4), 1f))
+            {
+                e.Graphics.DrawRectangle(pen, 0, 0, this.Width - 1, this.Height - 1);
+            }
         }
 
         private void TBBackPanel_Paint(object sender, PaintEventArgs e)
@@ -281,14 +284,16 @@ namespace Rain.Lesson
             Panel pane = sender as Panel;
 
             // 画笔
-            var pen = new Pen(
+            using (var pen = new Pen(
                 Color.FromArgb(
                    0xff, 0xab, 0xad, 0xad),
-                   1f);
-            // 画面板框线
-            e.Graphics.DrawRectangle(
-                pen,
-                0, 0,pane.Width -1, pane.Height - 1);
+                   1f))
+            {
+                // 画面板框线
+                e.Graphics.DrawRectangle(
+                    pen,
+                    0, 0,pane.Width -1, pane.Height - 1);
+            }
         }
 
         #endregion 界面导航函数

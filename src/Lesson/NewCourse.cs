@@ -176,6 +176,7 @@ namespace Rain.Lesson
                     this.CourseTBBackPanel.PerformLayout();
                     this.ConfirmPanel.ResumeLayout(false);
                     this.ConfirmPanel.PerformLayout();
+                    ((ISupportInitialize)this.StampPb).EndInit();
                     base.ResumeLayout(false);
                     base.PerformLayout();
                 }
@@ -561,7 +562,10 @@ namespace Rain.Lesson
         {
             // Draws a 1-pixel border inside the bounds; Width - 1 and Height - 1 keep the right
             // and bottom edges visible.
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(99, 158, 244), 1f), 0, 0, base.Width - 1, base.Height - 1);
+            using (Pen pen = new Pen(Color.FromArgb(99, 158, 244), 1f))
+            {
+                e.Graphics.DrawRectangle(pen, 0, 0, base.Width - 1, base.Height - 1);
+            }
         }
 
         /// <summary>
@@ -570,8 +574,10 @@ namespace Rain.Lesson
         private void TBBackPanel_Paint(object sender, PaintEventArgs e)
         {
             Panel panel = sender as Panel;
-            Pen pen = new Pen(Color.FromArgb(255, 171, 173, 173), 1f);
-            e.Graphics.DrawRectangle(pen, 0, 0, panel.Width - 1, panel.Height - 1);
+            using (Pen pen = new Pen(Color.FromArgb(255, 171, 173, 173), 1f))
+            {
+                e.Graphics.DrawRectangle(pen, 0, 0, panel.Width - 1, panel.Height - 1);
+            }
         }
 
         /// <summary>

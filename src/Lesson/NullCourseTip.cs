@@ -75,7 +75,10 @@ namespace Rain.Lesson
 
         private void NullCourseTip_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(99, 158, 244), 1f), 0, 0, this.Width - 1, this.Height - 1);
+            using (Pen pen = new Pen(Color.FromArgb(99, 158, 244), 1f))
+            {
+                e.Graphics.DrawRectangle(pen, 0, 0, this.Width - 1, this.Height - 1);
+            }
         }
 
         private void closeBtn_MouseEnter(object sender, EventArgs e)
