@@ -366,7 +366,7 @@ namespace Rain.Lesson
                                 //(It's necessary to add a course when courses is null or count zero.)
                                 if (form.ContentAction != null)
                                 {
-                                    form.ContentAction(3, null);
+                                    form.ContentAction(ClassroomChooser.WELCOME_PAGE, null);
                                 }
                                 form.RefreshingUI = false;
                                 return;
@@ -812,7 +812,7 @@ namespace Rain.Lesson
         {
             if (form.ContentAction != null)
             {
-                form.ContentAction(1, this.myCourse);
+                form.ContentAction(ClassroomChooser.NEW_COURSE, this.myCourse);
             }
         }
 
@@ -820,7 +820,7 @@ namespace Rain.Lesson
         {
             if (form.ContentAction != null)
             {
-                form.ContentAction(1, this.courseBox.SelectedItem);
+                form.ContentAction(ClassroomChooser.NEW_COURSE, this.courseBox.SelectedItem);
             }
         }
 

@@ -206,9 +206,9 @@ namespace Rain.Lesson
                                 //跳转到下一步
                                 if (this.form.ContentAction != null)
                                 {
-                                    // 0 with a course moves forward. Goback_Click uses 0 with null
-                                    // to go back.
-                                    this.form.ContentAction(0, this.course);
+                                    // The list page with a course moves forward. Goback_Click sends
+                                    // null to go back.
+                                    this.form.ContentAction(ClassroomChooser.CLASSROOM_LIST, this.course);
                                 }
                             }
                             else if (json.Status == 403)
@@ -262,7 +262,7 @@ namespace Rain.Lesson
         {
             if (this.form.ContentAction != null)
             {
-                this.form.ContentAction(0, null);
+                this.form.ContentAction(ClassroomChooser.CLASSROOM_LIST, null);
             }
         }
 

@@ -341,8 +341,8 @@ namespace Rain.Lesson
                                     if (this.form.ContentAction != null)
                                     {
                                         // On success OptionPanel is left disabled; the chooser
-                                        // takes over through ContentAction with code 0.
-                                        this.form.ContentAction(0, _Course);
+                                        // takes over through ContentAction with CLASSROOM_LIST.
+                                        this.form.ContentAction(ClassroomChooser.CLASSROOM_LIST, _Course);
                                     }
                                 }
                                 else
@@ -425,7 +425,7 @@ namespace Rain.Lesson
                                     this.course.CurrentClassroom = classroom;
                                     if (this.form.ContentAction != null)
                                     {
-                                        this.form.ContentAction(0, this.course);
+                                        this.form.ContentAction(ClassroomChooser.CLASSROOM_LIST, this.course);
                                     }
                                 }
                                 else
@@ -548,13 +548,13 @@ namespace Rain.Lesson
         }
 
         /// <summary>
-        /// Code 0 with null asks the chooser to leave this page without a result.
+        /// CLASSROOM_LIST with null asks the chooser to leave this page without a result.
         /// </summary>
         private void Goback_Click(object sender, EventArgs e)
         {
             if (this.form.ContentAction != null)
             {
-                this.form.ContentAction(0, null);
+                this.form.ContentAction(ClassroomChooser.CLASSROOM_LIST, null);
             }
         }
 
