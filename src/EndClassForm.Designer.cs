@@ -76,7 +76,7 @@ namespace Rain
             this.CloseBtn.FlatAppearance.BorderSize = 0;
             this.CloseBtn.Name = "CloseBtn";
             this.CloseBtn.UseVisualStyleBackColor = false;
-            this.CloseBtn.Click += new System.EventHandler(this.pbClose_Click);
+            this.CloseBtn.Click += new System.EventHandler(this.CloseBtn_Click);
             this.CloseBtn.MouseEnter += new System.EventHandler(this.CloseBtn_MouseEnter);
             this.CloseBtn.MouseLeave += new System.EventHandler(this.CloseBtn_MouseLeave);
             // 

@@ -115,7 +115,7 @@ namespace Rain
             ResourcesManager.CultureChanged -= ResourcesManager_CultureChanged;
         }
 
-        private void pbClose_Click(object sender, EventArgs e)
+        private void CloseBtn_Click(object sender, EventArgs e)
         {
             // Setting DialogResult closes the form when it is shown modally.
             this.DialogResult = DialogResult.Cancel;

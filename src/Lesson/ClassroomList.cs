@@ -14,10 +14,10 @@ namespace Rain.Lesson
     public partial class ClassroomList : UserControl, IDataSource
     {
         /// <summary>
-        /// Used as a pixel allowance in ResetCourseBoxDropDownWidth, not as a character count. It
-        /// is added to the drop-down width when the list shows a scrollbar.
+        /// The pixels that ResetCourseBoxDropDownWidth adds to the drop-down width when the list
+        /// shows a scrollbar.
         /// </summary>
-        private const int MAXCHARCOUNTOFDISPLAYNAME = 25;
+        private const int SCROLLBAR_ALLOWANCE = 25;
         #region DataMembers
 
         private ClassroomChooser form;
@@ -909,7 +909,7 @@ namespace Rain.Lesson
                     // MaxDropDownItems and IntegralHeight off), otherwise 10. For example, a
                     // widest item of 180.3 becomes 181 + 10 = 191.
                     int dropWidth = (int)Math.Ceiling(maxWidth) +
-                        (!this.courseBox.IntegralHeight && this.courseBox.Items.Count > this.courseBox.MaxDropDownItems ? ClassroomList.MAXCHARCOUNTOFDISPLAYNAME : 10);
+                        (!this.courseBox.IntegralHeight && this.courseBox.Items.Count > this.courseBox.MaxDropDownItems ? ClassroomList.SCROLLBAR_ALLOWANCE : 10);
                     if (this.courseBox.Width > dropWidth)
                     {
                         dropWidth = this.courseBox.Width;

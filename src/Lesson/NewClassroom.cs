@@ -77,7 +77,7 @@ namespace Rain.Lesson
                     // Reapplying resources resets the text box to its localized default. The typed
                     // name is saved here and restored after, so switching language does not wipe
                     // the user's input.
-                    string barcode = classNameTb.Text;
+                    string className = classNameTb.Text;
                     resources.ApplyResources(classNameTb, "classNameTb", culture);
                     resources.ApplyResources(cancelBtn, "cancelBtn", culture);
                     resources.ApplyResources(Tips, "Tips", culture);
@@ -90,9 +90,9 @@ namespace Rain.Lesson
                     this.InitCourseInfo();
                     // An empty name is not restored, so the localized default text stays in the
                     // box.
-                    if (!string.IsNullOrEmpty(barcode))
+                    if (!string.IsNullOrEmpty(className))
                     {
-                        classNameTb.Text = barcode;
+                        classNameTb.Text = className;
                     }
                     this.OptionPanel.ResumeLayout(false);
                     this.OptionPanel.PerformLayout();

@@ -202,8 +202,8 @@ namespace Rain.Lesson
         /// <summary>
         /// Resets the page for reuse. A _Course (exact type, not a subclass) means add a classroom
         /// to it; a _MyCourse with courses means create a course alongside them; anything else,
-        /// including null or an empty list, also creates a course but shows the back image instead
-        /// of close.
+        /// including null or an empty list, also creates a course but shows the close image instead
+        /// of back.
         /// </summary>
         public void SetDataSource(object source)
         {
@@ -211,7 +211,7 @@ namespace Rain.Lesson
             this.ConfirmPanel.Visible = false;
             this._newName = null;
             this._existedNames.Clear();
-            bool showgoback = false;
+            bool showClose = false;
             // The exact-type check means a subclass of _Course falls through to the new-course
             // branch.
             if (source != null && source.GetType() == typeof(_Course))
@@ -256,18 +256,18 @@ namespace Rain.Lesson
                 this.courseNameTb.Enabled = true;
                 if (source != null && source is _MyCourse)
                 {
-                    _MyCourse _MyCourse = source as _MyCourse;
-                    if (_MyCourse != null && _MyCourse.Courses != null && _MyCourse.Courses.Count > 0)
+                    _MyCourse myCourse = source as _MyCourse;
+                    if (myCourse != null && myCourse.Courses != null && myCourse.Courses.Count > 0)
                     {
                         try
                         {
-                            foreach (_Course _Course in _MyCourse.Courses)
+                            foreach (_Course existingCourse in myCourse.Courses)
                             {
                                 try
                                 {
-                                    if (_Course != null)
+                                    if (existingCourse != null)
                                     {
-                                        this._existedNames.Add(_Course.Name);
+                                        this._existedNames.Add(existingCourse.Name);
                                     }
                                 }
                                 catch
@@ -281,23 +281,23 @@ namespace Rain.Lesson
                     }
                     else
                     {
-                        showgoback = true;
+                        showClose = true;
                     }
                 }
                 else
                 {
-                    showgoback = true;
+                    showClose = true;
                 }
                 this.TipsLabel_Existed.Text = string.Format(Resources.String_LESSONCLASSROOM_WARNINGMSG_COURSENAMEEXISTSFORMAT, this._newName);
             }
             // The classroom box is always cleared, in both modes.
             this.classNameTb.Text = string.Empty;
-            // _showGoBack is the opposite of showgoback, so this only fires when the stored flag
+            // _showGoBack is the opposite of showClose, so this only fires when the stored flag
             // disagrees with the new one; the button image is refreshed only when the mode
             // actually flips.
-            if (this._showGoBack == showgoback)
+            if (this._showGoBack == showClose)
             {
-                this._showGoBack = !showgoback;
+                this._showGoBack = !showClose;
                 this.ResetGoBackBackgroundImage();
             }
         }
@@ -334,15 +334,15 @@ namespace Rain.Lesson
                                     // The new course is built from the server's reply rather than
                                     // the typed text, so any renaming done on the server is what
                                     // the chooser receives.
-                                    _Course _Course = new _Course(newClassroomRet.Classroom.CourseId, newClassroomRet.Classroom.CourseName);
-                                    _Classroom _Classroom = new _Classroom(newClassroomRet.Classroom.Id, newClassroomRet.Classroom.Name, newClassroomRet.Classroom.BarCode);
-                                    _Course.Classrooms = new List<_Classroom>();
-                                    _Course.Classrooms.Add(_Classroom);
+                                    _Course newCourse = new _Course(newClassroomRet.Classroom.CourseId, newClassroomRet.Classroom.CourseName);
+                                    _Classroom classroom = new _Classroom(newClassroomRet.Classroom.Id, newClassroomRet.Classroom.Name, newClassroomRet.Classroom.BarCode);
+                                    newCourse.Classrooms = new List<_Classroom>();
+                                    newCourse.Classrooms.Add(classroom);
                                     if (this.form.ContentAction != null)
                                     {
                                         // On success OptionPanel is left disabled; the chooser
                                         // takes over through ContentAction with CLASSROOM_LIST.
-                                        this.form.ContentAction(ClassroomChooser.CLASSROOM_LIST, _Course);
+                                        this.form.ContentAction(ClassroomChooser.CLASSROOM_LIST, newCourse);
                                     }
                                 }
                                 else
