@@ -864,7 +864,7 @@ namespace Rain.Lesson
                                 // The logo fills 80% of the item height and is centered vertically
                                 // with its aspect ratio kept. For example, a 20 px item with a
                                 // 64x32 logo draws it 16 px high at top+2, 32 px wide.
-                                float maxHeight = (float)e.Bounds.Height * 0.8f;
+                                float maxHeight = e.Bounds.Height * 0.8f;
                                 float top = e.Bounds.Top + e.Bounds.Height / 10.0f;
                                 float width = maxHeight * img.Width / img.Height;
                                 float left = e.Bounds.Left + si.Width;
@@ -1078,12 +1078,11 @@ namespace Rain.Lesson
             Font font = this.panel_CloneClassroomsList.Font;
             int top = ControlMargin;
             int maxRight = ControlMargin_Left;
-            CheckBox cb = null;
             for (int i = 0; i < curCourse.Classrooms.Count; i++)
             {
                 _Classroom classroom = curCourse.Classrooms[i];
                 top += ControlMargin;
-                cb = new CheckBox();
+                CheckBox cb = new CheckBox();
                 cb.AutoSize = true;
                 cb.Top = top;
                 cb.Left = ControlMargin_Left;
@@ -1123,11 +1122,9 @@ namespace Rain.Lesson
         private void label_CloneClassroomReturn_Click(object sender, EventArgs e)
         {
             cloneClasses.Clear();
-            Control c = null;
             for (int i = 0; i < this.panel_CloneClassroomsList.Controls.Count; i++)
             {
-                c = this.panel_CloneClassroomsList.Controls[i];
-                CheckBox cb = c as CheckBox;
+                CheckBox cb = this.panel_CloneClassroomsList.Controls[i] as CheckBox;
                 if (cb != null)
                 {
                     if (cb.Checked && cb.Enabled && cb.Tag is int)

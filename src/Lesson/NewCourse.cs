@@ -329,7 +329,7 @@ namespace Rain.Lesson
                             {
                                 NewClassroomRet newClassroomRet = new NewClassroomRet();
                                 JsonConvert.PopulateObject(postRet.Response, newClassroomRet);
-                                if (((RainRet)newClassroomRet).OK)
+                                if (newClassroomRet.OK)
                                 {
                                     // The new course is built from the server's reply rather than
                                     // the typed text, so any renaming done on the server is what
@@ -347,7 +347,7 @@ namespace Rain.Lesson
                                 }
                                 else
                                 {
-                                    MessageBoxManager.Show_InvokeRequired(this, ((RainRet)newClassroomRet).Msg, Resources.String_GENERAL_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                                    MessageBoxManager.Show_InvokeRequired(this, newClassroomRet.Msg, Resources.String_GENERAL_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                                     this.OptionPanel.Enabled = true;
                                 }
                             }
@@ -410,7 +410,7 @@ namespace Rain.Lesson
                             {
                                 NewClassroomRet newClassroomRet = new NewClassroomRet();
                                 JsonConvert.PopulateObject(postRet.Response, newClassroomRet);
-                                if (((RainRet)newClassroomRet).OK)
+                                if (newClassroomRet.OK)
                                 {
                                     _Classroom classroom = new _Classroom(newClassroomRet.Classroom.Id, newClassroomRet.Classroom.Name, newClassroomRet.Classroom.BarCode);
                                     // Classrooms may be null for a course that has none yet.
@@ -430,7 +430,7 @@ namespace Rain.Lesson
                                 }
                                 else
                                 {
-                                    MessageBoxManager.Show_InvokeRequired(this, ((RainRet)newClassroomRet).Msg, Resources.String_GENERAL_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                                    MessageBoxManager.Show_InvokeRequired(this, newClassroomRet.Msg, Resources.String_GENERAL_ERROR, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                                     this.OptionPanel.Enabled = true;
                                 }
                             }
