@@ -36,7 +36,6 @@ namespace Stubs
             lock (data)
             {
                 _Course course = new _Course(data.Courses.Select(c => c.ID).DefaultIfEmpty(0).Max() + 1, courseName);
-                course.Classrooms = new List<_Classroom>();
                 data.Courses.Add(course);
                 return AddClassroom(course, className);
             }
